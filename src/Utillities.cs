@@ -23,7 +23,7 @@ namespace Ls13ModCommander
 
         #endregion
 
-        public static bool Unzip(string archiveFilenameIn, string password, string outFolder, string fileName, bool inRoot = false)
+        public static bool Unzip(string archiveFilenameIn, string password, string outFolder, string fileName, bool inRoot = false, bool caseSensitive = false)
         {
             bool isContained = false;
             using (FileStream fs = File.OpenRead(archiveFilenameIn))
@@ -37,7 +37,7 @@ namespace Ls13ModCommander
                     if (e.IsFile)
                     {
                         string filename = e.Name;
-                        if (fileName.ToLowerInvariant() == Path.GetFileName(filename).ToLowerInvariant())
+                        if (caseSensitive ? fileName == Path.GetFileName(filename) : fileName.ToLowerInvariant() == Path.GetFileName(filename).ToLowerInvariant())
                         {
                             isContained = true;
                             if ((inRoot && !filename.Contains("/")) || !inRoot)

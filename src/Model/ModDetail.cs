@@ -94,8 +94,7 @@ namespace Ls13ModCommander.Model
 			catch (Exception ex)
 			{
 				string status = LanguageHandler.GetMessage("NoWellformedXml"); 
-				// Die Modbeschreibungsdatei(modDesc.xml) enthält kein wohlgeformtes XML und kann deshalb nicht geladen werden. ({0})
-				throw new InvalidDataException("Die Modbeschreibungsdatei(modDesc.xml) enthält kein wohlgeformtes XML und kann deshalb nicht geladen werden. ({0})".Args(ex.Message), ex);
+				throw new InvalidDataException(status.Args(ex.Message), ex);
 			}
 			// The title in the current culture is preferred, then English. A non-empty version is
 			// appended, for example "Big Tractor (v1.2)".

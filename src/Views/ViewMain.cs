@@ -88,6 +88,7 @@ namespace Ls13ModCommander.Views
             // Must come after InitializeComponent because the setter writes to lblCurrentMode.
             CurrentMode = mode;
             gameSettingsPath = settingsFullPath;
+            basePath = Path.GetDirectoryName(settingsFullPath);
         }
 
         #endregion Constructors
@@ -906,6 +907,22 @@ namespace Ls13ModCommander.Views
             }
 
             Cursor = Cursors.WaitCursor;
+
+            try
+            {
+                using (var dialog = new ViewModDetail(lbModsNotActive.SelectedIndex, lbModsNotActive.Items.Cast<ModListEntry>().ToList()))
+                {
+                    Cursor = Cursors.Default;
+                    dialog.ShowDialog();
+                }
+            }
+            catch (Exception ex)
+            {
+                Cursor = Cursors.Default;
+                log.ErrorException("Error while doubleclick on list item", ex);
+                Utillities.ShowErrorMessage(ex.Message, "Error");
+            }
+
             loading = false;
         }
 
@@ -954,6 +971,7 @@ namespace Ls13ModCommander.Views
                     // Each mod gets its own random temp folder, so two archives never extract
                     // modDesc.xml to the same place.
                     Directory.CreateDirectory(tempFile);
+                    exportedMods.Add(tempFile);
                     // Only modDesc.xml is extracted, and its name must match exactly in case.
                     if (!Utillities.Unzip(modListEntry.FilePath, null, tempFile, "modDesc.xml", caseSensitive: true))
                     {

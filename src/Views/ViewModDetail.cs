@@ -9,6 +9,7 @@ using System.Xml;
 
 using Ls13ModCommander.Model;
 using Ls13ModCommander.Language;
+using Ls13ModCommander.Styles;
 
 using DevIL;
 

@@ -2,6 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 using Ls13ModCommander.Language;
+using Ls13ModCommander.Constants;
+using Ls13ModCommander.Styles;
 
 namespace Ls13ModCommander.Views
 {
