@@ -48,7 +48,7 @@ namespace Ls13ModCommander
 						}
 					}
 				}
-				else
+				if (args.Length == 0 || Array.IndexOf(languages, args[0]) < 0)
 				{
 					foreach (var language in languages)
 					{
