@@ -3,8 +3,8 @@
  * beside the executable, where Mono finds "kernel32". As on Windows: [Section] and Key= match
  * case-insensitively, blanks around names and values are trimmed, the default is copied when either
  * is missing, the value is cut at size-1 characters, and the count of characters copied is returned.
- * A file starting with the UTF-16LE byte-order mark is read as UTF-16, any other one byte per
- * character in the ANSI code page (Latin-1). */
+ * The file is read as Windows reads one without a byte-order mark: one byte per character in the
+ * ANSI code page (Latin-1). */
 #include <stdio.h>
 #include <stdlib.h>
 #include <stdint.h>
@@ -50,10 +50,7 @@ static wchar *read_file(const wchar *path, size_t *count)
     fclose(f);
     wchar *text = malloc(sizeof(wchar) * (size + 1));
     n = 0;
-    if (size >= 2 && bytes[0] == 0xFF && bytes[1] == 0xFE)
-        for (long i = 2; i + 1 < size; i += 2) text[n++] = bytes[i] | (bytes[i + 1] << 8);
-    else
-        for (long i = 0; i < size; i++) text[n++] = bytes[i];
+    for (long i = 0; i < size; i++) text[n++] = bytes[i];
     free(bytes);
     *count = n;
     return text;
