@@ -28,7 +28,7 @@ namespace Ls13ModCommander
 				var defaultLanguage = "en";
 
 				// Get current Language
-				var currentCulture = Thread.CurrentThread.CurrentUICulture.Name.Substring(0, Thread.CurrentThread.CurrentUICulture.Name.IndexOf("-"));
+				var currentCulture = Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName;
 
 				// Add the Logfile Header
 				Utillities.AddHeaderToLogFile();

@@ -89,6 +89,7 @@ namespace Ls13ModCommander
                             if (directoryName.Length > 0)
                                 Directory.CreateDirectory(directoryName);
 
+                            using (zipStream)
                             using (FileStream streamWriter = File.Create(fullZipToPath))
                             {
                                 StreamUtils.Copy(zipStream, streamWriter, buffer);
@@ -216,7 +217,7 @@ namespace Ls13ModCommander
                         operatingSystem = "95";
                         break;
                     case 10:
-                        if (vs.Revision.ToString() == "2222A")
+                        if (vs.Build == 2222)
                             operatingSystem = "98SE";
                         else
                             operatingSystem = "98";
@@ -247,8 +248,12 @@ namespace Ls13ModCommander
                     case 6:
                         if (vs.Minor == 0)
                             operatingSystem = "Vista";
-                        else
+                        else if (vs.Minor == 1)
                             operatingSystem = "7";
+                        else if (vs.Minor == 2)
+                            operatingSystem = "8";
+                        else if (vs.Minor == 3)
+                            operatingSystem = "8.1";
                         break;
                     default:
                         break;
@@ -278,7 +283,7 @@ namespace Ls13ModCommander
         /// <returns></returns>
         internal static int GetOSArchitecture()
         {
-            string pa = Environment.GetEnvironmentVariable("PROCESSOR_ARCHITECTURE");
+            string pa = Environment.GetEnvironmentVariable("PROCESSOR_ARCHITEW6432") ?? Environment.GetEnvironmentVariable("PROCESSOR_ARCHITECTURE");
             return ((String.IsNullOrEmpty(pa) || String.Compare(pa, 0, "x86", 0, 3, true) == 0) ? 32 : 64);
         }
 

@@ -5,6 +5,7 @@ using System.IO;
 using Ls13ModCommander;
 using Ls13ModCommander.Properties;
 using System;
+using System.Net;
 
 namespace Ls13ModCommander.Export
 {
@@ -26,16 +27,16 @@ namespace Ls13ModCommander.Export
                 foreach (var shopItem in item.ShopItems)
                 {
                     shopItemsBuilder.Append(Ls13ModCommander.Properties.Resources.modlist_html_shopItem
-                        .Replace("%name%", shopItem.Name)
-                        .Replace("%price%", shopItem.Price)
-                        .Replace("%upkeep%", shopItem.Upkeep)
-                        .Replace("%description%", shopItem.Description));
+                        .Replace("%name%", WebUtility.HtmlEncode(shopItem.Name))
+                        .Replace("%price%", WebUtility.HtmlEncode(shopItem.Price))
+                        .Replace("%upkeep%", WebUtility.HtmlEncode(shopItem.Upkeep))
+                        .Replace("%description%", WebUtility.HtmlEncode(shopItem.Description)));
                 }
 
                 //Display general mod inforamtion 
                 modsBuilder.Append(Ls13ModCommander.Properties.Resources.modlist_html_mod
-                    .Replace("%modename%", item.Title)
-                    .Replace("%filename%", item.Name)
+                    .Replace("%modename%", WebUtility.HtmlEncode(item.Title))
+                    .Replace("%filename%", WebUtility.HtmlEncode(item.Name))
                     .Replace("%shopItems%", shopItemsBuilder.ToString()));
 
                 //Clear the string table for next mod information

@@ -149,7 +149,8 @@ namespace Ls13ModCommander.Language
 				foreach (ColumnHeader column in lv.Columns)
 				{
 					// For list views, each column's current header text is used as the key.
-					column.Text = ReadValue("Text", column.Text);
+					var columnText = ReadValue("Text", column.Text);
+					if (!string.IsNullOrEmpty(columnText)) { column.Text = columnText; }
 				}
 			}
 			// The method recurses into child controls, so nested panels and group boxes are

@@ -51,6 +51,11 @@ namespace Ls13ModCommander.Views
 
         private string basePath = string.Empty;
 
+        /// <summary>
+        /// The folder whose mods are listed; enabling and disabling reload it.
+        /// </summary>
+        private string modsPath;
+
         private string folderBrowserStartupDir;
 
         private string gameSettingsPath;
@@ -682,7 +687,7 @@ namespace Ls13ModCommander.Views
             // Convert.ToBoolean accepts "true" or "false" in any case, so the "True"/"False"
             // written by SaveGameSettings reads back. Any other value throws FormatException.
             cbActive.Checked = Convert.ToBoolean(doc.SelectSingleNode(MODSDIRECTORYOVERRIDEXPATH).Attributes["active"].Value);
-            LoadMods(doc.SelectSingleNode(MODSDIRECTORYOVERRIDEXPATH).Attributes["directory"].Value);
+            LoadMods(cbActive.Checked ? doc.SelectSingleNode(MODSDIRECTORYOVERRIDEXPATH).Attributes["directory"].Value : GetDefaultModpath());
         }
 
         private void FormMain_Load(object sender, EventArgs e)
@@ -749,10 +754,13 @@ namespace Ls13ModCommander.Views
 
         private void btnBrowseModDirectory_Click(object sender, EventArgs e)
         {
-            // On cancel pathMods is null. AddNewItemToDirectoryBox ignores it, but the folder
-            // browser's start directory is cleared.
+            // On cancel pathMods is null. AddNewItemToDirectoryBox ignores it, and the folder
+            // browser's start directory is kept.
             var pathMods = ShowOpenFolderDialog();
-            folderBrowserStartupDir = pathMods;
+            if (pathMods != null)
+            {
+                folderBrowserStartupDir = pathMods;
+            }
             AddNewItemToDirectoryBox(pathMods);
         }
 
@@ -771,8 +779,8 @@ namespace Ls13ModCommander.Views
         }
 
         /// <summary>
-        /// Requires a selected directory in cmbDirectory. Placeholder strings fail the "as" cast
-        /// and are skipped. Afterwards both lists are rebuilt from the folder.
+        /// Placeholder strings fail the "as" cast and are skipped. Afterwards both lists are
+        /// rebuilt from the folder they were listed from.
         /// </summary>
         private void btnEnable_Click(object sender, EventArgs e)
         {
@@ -785,7 +793,7 @@ namespace Ls13ModCommander.Views
                 }
             }
 
-            LoadMods(cmbDirectory.Items[cmbDirectory.SelectedIndex].ToString());
+            LoadMods(modsPath);
         }
 
         private void btnDisable_Click(object sender, EventArgs e)
@@ -799,7 +807,7 @@ namespace Ls13ModCommander.Views
                 }
             }
 
-            LoadMods(cmbDirectory.Items[cmbDirectory.SelectedIndex].ToString());
+            LoadMods(modsPath);
         }
 
         private void btnModDisableAll_Click(object sender, EventArgs e)
@@ -815,7 +823,7 @@ namespace Ls13ModCommander.Views
                 }
             }
 
-            LoadMods(cmbDirectory.Items[cmbDirectory.SelectedIndex].ToString());
+            LoadMods(modsPath);
         }
 
         private void btnModEnableAll_Click(object sender, EventArgs e)
@@ -829,7 +837,7 @@ namespace Ls13ModCommander.Views
                 }
             }
 
-            LoadMods(cmbDirectory.Items[cmbDirectory.SelectedIndex].ToString());
+            LoadMods(modsPath);
         }
 
         private void cbActive_CheckedChanged(object sender, EventArgs e)
@@ -859,7 +867,7 @@ namespace Ls13ModCommander.Views
             }
 
             loading = true;
-            var item = lbModsActive.SelectedItems[0] as ModListEntry;
+            var item = lbModsActive.SelectedItem as ModListEntry;
             if (item == null)
             {
                 loading = false;
@@ -899,7 +907,7 @@ namespace Ls13ModCommander.Views
             }
 
             loading = true;
-            var item = lbModsNotActive.SelectedItems[0] as ModListEntry;
+            var item = lbModsNotActive.SelectedItem as ModListEntry;
             if (item == null)
             {
                 loading = false;
@@ -978,8 +986,8 @@ namespace Ls13ModCommander.Views
                         log.Error("Zipfile does not contain any modDesc.xml");
                     }
 
-                    // The UI culture name is cut at the first dash, so "de-DE" gives "de".
-                    var modDetail = new ModDetail(tempFile, Thread.CurrentThread.CurrentUICulture.Name.Substring(0, Thread.CurrentThread.CurrentUICulture.Name.IndexOf("-")), modListEntry.FilePath);
+                    // Only the UI culture's language code is passed, so "de-DE" gives "de".
+                    var modDetail = new ModDetail(tempFile, Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName, modListEntry.FilePath);
                     //mod datei file path
                     modDetail.Name = Path.GetFileName(modListEntry.FilePath);
                     resultMods.Add(modDetail);
@@ -1102,6 +1110,7 @@ namespace Ls13ModCommander.Views
         {
             // Both lists are cleared first. A folder that does not exist therefore leaves them
             // empty, with no placeholder text and unchanged status labels.
+            modsPath = path;
             lbModsActive.Items.Clear();
             lbModsNotActive.Items.Clear();
             if (!Directory.Exists(path))

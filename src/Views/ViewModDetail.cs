@@ -148,10 +148,20 @@ namespace Ls13ModCommander.Views {
 		private void LoadModDesc() {
 			lvStoreItems.Items.Clear();
 			txtBindings.Text = string.Empty;
+			// The previous mod's pictures are released before the next mod's are loaded.
+			if (modDetail != null) {
+				foreach (ShopItem shopItem in modDetail.ShopItems) {
+					if (shopItem.Image != null)
+						shopItem.Image.Dispose();
+				}
+			}
+			pictures.Dispose();
+			if (pbStorePicture.Image != null)
+				pbStorePicture.Image.Dispose();
 			Utillities.Unzip(zipPath, null, tempDirectory, "modDesc.xml", true);
 
 			// Passes only the language part of the UI culture name, e.g. "de" from "de-DE".
-			modDetail = new ModDetail(tempDirectory, Thread.CurrentThread.CurrentUICulture.Name.Substring(0, Thread.CurrentThread.CurrentUICulture.Name.IndexOf("-")), zipPath);
+			modDetail = new ModDetail(tempDirectory, Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName, zipPath);
 
 			SetTitle(modDetail.Title);
 
@@ -179,10 +189,10 @@ namespace Ls13ModCommander.Views {
 				if (shopItem.Image != null) {
 					pictures.Images.Add(shopItem.Image);
 				}
-				// The row points at the most recently added picture. While none has been added,
-				// the index is -1.
+				// The row points at its own picture, the most recently added one. Without a
+				// picture the index is -1.
 				ListViewItem lvi = new ListViewItem() {
-					ImageIndex = pictures.Images.Count - 1,
+					ImageIndex = shopItem.Image != null ? pictures.Images.Count - 1 : -1,
 					Text = shopItem.Name,
 				};
 				lvi.SubItems.Add(new ListViewItem.ListViewSubItem() { Text = shopItem.Price });
@@ -241,6 +251,8 @@ namespace Ls13ModCommander.Views {
 				path = Path.ChangeExtension(path, ".dds");
 			if (!File.Exists(path)) {
 				path = storeItemNode.GetInnerTextSave("image/@brand").Replace('/', '\\');
+				if (!string.IsNullOrEmpty(path))
+					path = Path.Combine(tempDirectory, path);
 				if (!File.Exists(path))
 					path = Path.ChangeExtension(path, ".dds");
 			}
@@ -274,8 +286,10 @@ namespace Ls13ModCommander.Views {
 
 		#region UI-Styling
 		private void lvStoreItems_DrawColumnHeader(object sender, DrawListViewColumnHeaderEventArgs e) {
-			e.Graphics.FillRectangle(new SolidBrush(StyleHelper.colorBlack), e.Bounds);
-			e.Graphics.DrawString(e.Header.Text, StyleHelper.globalFont, new SolidBrush(StyleHelper.colorLightGray), e.Bounds);
+			using (SolidBrush back = new SolidBrush(StyleHelper.colorBlack), fore = new SolidBrush(StyleHelper.colorLightGray)) {
+				e.Graphics.FillRectangle(back, e.Bounds);
+				e.Graphics.DrawString(e.Header.Text, StyleHelper.globalFont, fore, e.Bounds);
+			}
 		}
 
 		private void lvStoreItems_Layout(object sender, LayoutEventArgs e) {

@@ -89,7 +89,7 @@ namespace Ls13ModCommander.Views
         {
             string path;
 
-            if (this.SelectedMode == Mode.LS11)
+            if ((Mode)this.cmbMode.SelectedItem == Mode.LS11)
             {
                 path = this.ShowOpenFileDialog("Game Settings LS11 (savegames.xml)|savegames.xml|XML Datei(*.xml)|*.xml");
 

@@ -27,6 +27,9 @@ namespace Ls13ModCommander.Tests
             {
                 main.Show();
                 TestProfile.Pump();
+                // A double-click with nothing selected opens nothing.
+                Raise(TestProfile.Find<ListBox>(main, "lbModsActive"), "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+                Assert.Empty(Application.OpenForms.OfType<ViewModDetail>());
                 var list = TestProfile.Find<ListBox>(main, "lbModsNotActive");
                 list.SetSelected(0, true);
                 string title = null;
@@ -91,7 +94,7 @@ namespace Ls13ModCommander.Tests
                 var tractorFolder = Directory.CreateDirectory(Path.Combine(profile.Root, "tractor")).FullName;
                 var ploughFolder = Directory.CreateDirectory(Path.Combine(profile.Root, "plough")).FullName;
                 Utillities.Unzip(Path.Combine(profile.ModsFolder, "BigTractor.zip"), null, tractorFolder, "modDesc.xml");
-                File.WriteAllText(Path.Combine(ploughFolder, "modDesc.xml"), "<modDesc><title><en>Plain Plough</en></title></modDesc>");
+                File.WriteAllText(Path.Combine(ploughFolder, "modDesc.xml"), "<modDesc><title><en>Plough &amp; Harrow</en></title><storeItem><en><name>Harrow</name><description>Width &lt; 3 m</description></en></storeItem></modDesc>");
                 var mods = new List<ModDetail>
                 {
                     new ModDetail(tractorFolder, "en", Path.Combine(profile.ModsFolder, "BigTractor.zip")) { Name = "BigTractor.zip" },
@@ -105,8 +108,8 @@ namespace Ls13ModCommander.Tests
                 Assert.Contains("<h2>Big Tractor (v1.2)</h2><p>BigTractor.zip</p>", html);
                 Assert.Contains("<tr><td>Big Tractor</td><td>85000</td><td>40</td><td>Tractor with 300 hp</td></tr>", html);
                 Assert.Contains("<tr><td>Front Weight</td><td>1500</td><td>2</td><td>Weight of 1200 kg</td></tr>", html);
-                Assert.Contains("<h2>Plain Plough</h2><p>Plough.zip</p>", html);
-                Assert.Contains("<tr><td>n/a</td><td>n/a</td><td>n/a</td><td>n/a</td></tr>", html);
+                Assert.Contains("<h2>Plough &amp; Harrow</h2><p>Plough.zip</p>", html);
+                Assert.Contains("<tr><td>Harrow</td><td></td><td></td><td>Width &lt; 3 m</td></tr>", html);
                 Assert.DoesNotContain("%", html);
             }
         }

@@ -1,7 +1,11 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Ls13ModCommander.Constants;
+using Ls13ModCommander.Model;
 using Ls13ModCommander.Properties;
 using Ls13ModCommander.Views;
 using Xunit;
@@ -55,6 +59,44 @@ namespace Ls13ModCommander.Tests
                 TestProfile.Find<Button>(preload, "btnResetSettings").PerformClick();
                 Assert.Equal(string.Empty, Settings.Default.AlternateGameSettingsPathLS11);
                 Assert.Equal(string.Empty, Settings.Default.AlternateGameSettingsPath);
+            }
+        }
+
+        [Fact]
+        public void ACultureWithoutRegionStartsInTheChosenLanguageAndShowsDetails()
+        {
+            var culture = Thread.CurrentThread.CurrentUICulture;
+            try
+            {
+                Thread.CurrentThread.CurrentUICulture = CultureInfo.InvariantCulture;
+                using (var profile = new TestProfile())
+                {
+                    string exit = null;
+                    var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                    timer.Tick += (s, e) =>
+                    {
+                        var preload = Application.OpenForms.OfType<ViewPreload>().FirstOrDefault();
+                        if (preload == null) return;
+                        timer.Stop();
+                        exit = TestProfile.Find<Button>(preload, "btnPreloadExit").Text;
+                        preload.Close();
+                    };
+                    timer.Start();
+                    typeof(ViewMain).Assembly.GetType("Ls13ModCommander.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "de" } });
+                    timer.Dispose();
+                    Assert.Equal("Beenden", exit);
+
+                    TestProfile.UseLanguage("en");
+                    using (var detail = new ViewModDetail(0, new[] { new ModListEntry(Path.Combine(profile.ModsFolder, "BigTractor.zip")) }.ToList()))
+                    {
+                        Assert.Equal("[001/001] Big Tractor (v1.2)", detail.Text);
+                    }
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentUICulture = culture;
+                TestProfile.UseLanguage("en");
             }
         }
 

@@ -113,6 +113,20 @@ namespace Ls13ModCommander.Tests
                     Assert.Equal(otherFolder, node.Attributes["directory"].Value);
                     Assert.Equal("False", node.Attributes["active"].Value);
                     Assert.Equal(3, Items(main, "lbModsActive").Length);
+
+                    // Disabling reloads the folder that is listed, not the chosen directory.
+                    Select(main, "lbModsActive", "Plough (Plough)");
+                    Click(main, "btnModDisable");
+                    Assert.Equal(new[] { "Plough (Plough)", "Seeder (Seeder)" }, Items(main, "lbModsNotActive"));
+                }
+
+                // At the next start the override stays off, also when its directory is gone.
+                Directory.Delete(otherFolder, true);
+                using (var main = ShowMain(profile))
+                {
+                    Assert.Equal(new[] { "Big Tractor (BigTractor)", "BrokenMod" }, Items(main, "lbModsActive"));
+                    Click(main, "btnModEnableAll");
+                    Assert.Equal(new[] { "No inactive mods found." }, Items(main, "lbModsNotActive"));
                 }
             }
         }
