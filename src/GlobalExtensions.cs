@@ -7,7 +7,7 @@ namespace Ls13ModCommander
 
         #region xmlhelper
 
-        public static string GetInnerTextSave(this XmlDocument doc, string xpath)
+        public static string GetInnerTextSafe(this XmlDocument doc, string xpath)
         {
             XmlNode node = doc.SelectSingleNode(xpath);
             if (node == null)
@@ -16,7 +16,7 @@ namespace Ls13ModCommander
             return node.InnerText;
         }
 
-        public static string GetInnerTextSave(this XmlNode doc, string xpath)
+        public static string GetInnerTextSafe(this XmlNode doc, string xpath)
         {
             XmlNode node = doc.SelectSingleNode(xpath);
             if (node == null)

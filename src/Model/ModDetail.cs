@@ -98,13 +98,13 @@ namespace Ls13ModCommander.Model
 			}
 			// The title in the current culture is preferred, then English. A non-empty version is
 			// appended, for example "Big Tractor (v1.2)".
-			Title = modDesc.GetInnerTextSave("/modDesc/title/{0}".Args(culture));
-			if (string.IsNullOrEmpty(Title)) { Title = modDesc.GetInnerTextSave("modDesc/title/en"); }
-			var modVersion = modDesc.GetInnerTextSave("/modDesc/version");
+			Title = modDesc.GetInnerTextSafe("/modDesc/title/{0}".Args(culture));
+			if (string.IsNullOrEmpty(Title)) { Title = modDesc.GetInnerTextSafe("modDesc/title/en"); }
+			var modVersion = modDesc.GetInnerTextSafe("/modDesc/version");
 			if (!string.IsNullOrEmpty(modVersion)) { Title += " (v{0})".Args(modVersion); }
 
-			Description = modDesc.GetInnerTextSave("/modDesc/description/{0}".Args(culture));
-			if (string.IsNullOrEmpty(Description)) { Description = modDesc.GetInnerTextSave("/modDesc/description/en"); }
+			Description = modDesc.GetInnerTextSafe("/modDesc/description/{0}".Args(culture));
+			if (string.IsNullOrEmpty(Description)) { Description = modDesc.GetInnerTextSafe("/modDesc/description/en"); }
 			Description = Description.Replace("\t", " ");
 			// All runs of whitespace collapse to one space, so "a\r\n\t  b" becomes "a b".
 			Description = Regex.Replace(Description, @"\s+", " ");
@@ -112,9 +112,9 @@ namespace Ls13ModCommander.Model
 			// This can be null when no icon file is found.
 			Image = GetIcon(modDesc.SelectSingleNode("/modDesc"));
 
-			AdditionalInformation.Add("Description Version", modDesc.GetInnerTextSave("/modDesc/@descVersion"));
-			AdditionalInformation.Add("Author", modDesc.GetInnerTextSave("/modDesc/author"));
-			AdditionalInformation.Add("Multiplayer ", modDesc.GetInnerTextSave("/modDesc/multiplayer/@supported"));
+			AdditionalInformation.Add("Description Version", modDesc.GetInnerTextSafe("/modDesc/@descVersion"));
+			AdditionalInformation.Add("Author", modDesc.GetInnerTextSafe("/modDesc/author"));
+			AdditionalInformation.Add("Multiplayer ", modDesc.GetInnerTextSafe("/modDesc/multiplayer/@supported"));
 
 			// The '//' path matches storeItem elements at any depth.
 			foreach (XmlNode xn in modDesc.SelectNodes("//storeItem"))
@@ -122,15 +122,15 @@ namespace Ls13ModCommander.Model
 				var storeItem = new ShopItem
 				{
 					Image = GetStoreImage(xn),
-					Price = xn.GetInnerTextSave("price"),
-					Upkeep = xn.GetInnerTextSave("dailyUpkeep")
+					Price = xn.GetInnerTextSafe("price"),
+					Upkeep = xn.GetInnerTextSafe("dailyUpkeep")
 				};
 				// Each shop item's name and description prefer the current culture and fall back
 				// to English.
-				storeItem.Description = xn.GetInnerTextSave("{0}/description".Args(culture));
-				if (string.IsNullOrEmpty(storeItem.Description)) { storeItem.Description = xn.GetInnerTextSave("en/description"); }
-				storeItem.Name = xn.GetInnerTextSave("{0}/name".Args(culture));
-				if (string.IsNullOrEmpty(storeItem.Name)) { storeItem.Name = xn.GetInnerTextSave("en/name"); }
+				storeItem.Description = xn.GetInnerTextSafe("{0}/description".Args(culture));
+				if (string.IsNullOrEmpty(storeItem.Description)) { storeItem.Description = xn.GetInnerTextSafe("en/description"); }
+				storeItem.Name = xn.GetInnerTextSafe("{0}/name".Args(culture));
+				if (string.IsNullOrEmpty(storeItem.Name)) { storeItem.Name = xn.GetInnerTextSafe("en/name"); }
 				ShopItems.Add(storeItem);
 			}
 		}
@@ -139,10 +139,10 @@ namespace Ls13ModCommander.Model
 		{
 			// Icon paths are tried in this order: English, German, French, then the untagged
 			// element.
-			string iconPath = modDescNode.GetInnerTextSave("iconFilename/en");
-			if (string.IsNullOrEmpty(iconPath)) { iconPath = modDescNode.GetInnerTextSave("iconFilename/de"); }
-			if (string.IsNullOrEmpty(iconPath)) { iconPath = modDescNode.GetInnerTextSave("iconFilename/fr"); }
-			if (string.IsNullOrEmpty(iconPath)) { iconPath = modDescNode.GetInnerTextSave("iconFilename"); }
+			string iconPath = modDescNode.GetInnerTextSafe("iconFilename/en");
+			if (string.IsNullOrEmpty(iconPath)) { iconPath = modDescNode.GetInnerTextSafe("iconFilename/de"); }
+			if (string.IsNullOrEmpty(iconPath)) { iconPath = modDescNode.GetInnerTextSafe("iconFilename/fr"); }
+			if (string.IsNullOrEmpty(iconPath)) { iconPath = modDescNode.GetInnerTextSafe("iconFilename"); }
 			if (!string.IsNullOrEmpty(iconPath))
 			{
 				// Forward slashes are turned into Windows separators. For example,
@@ -169,7 +169,7 @@ namespace Ls13ModCommander.Model
 		{
 			// The active image is tried first, then the brand image. Each is also retried with a
 			// .dds extension, and null is returned when none extracts.
-			var imagePath = storeItemNode.GetInnerTextSave("image/@active").Replace('/', '\\');
+			var imagePath = storeItemNode.GetInnerTextSafe("image/@active").Replace('/', '\\');
 			if (!string.IsNullOrEmpty(imagePath))
 			{
 				imagePath = Path.Combine(tempDirectory, imagePath);
@@ -184,7 +184,7 @@ namespace Ls13ModCommander.Model
 				return DevIL.DevIL.LoadBitmap(imagePath);
 			}
 
-			imagePath = storeItemNode.GetInnerTextSave("image/@brand").Replace('/', '\\');
+			imagePath = storeItemNode.GetInnerTextSafe("image/@brand").Replace('/', '\\');
 			if (!string.IsNullOrEmpty(imagePath))
 			{
 				imagePath = Path.Combine(tempDirectory, imagePath);

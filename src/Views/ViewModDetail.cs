@@ -219,16 +219,16 @@ namespace Ls13ModCommander.Views {
 		}
 
 		private Bitmap GetIcon(XmlNode modDescNode) {
-			string path = modDescNode.GetInnerTextSave("iconFilename/en");
+			string path = modDescNode.GetInnerTextSafe("iconFilename/en");
 			// fallback to de
 			if (string.IsNullOrEmpty(path))
-				path = modDescNode.GetInnerTextSave("iconFilename/de");
+				path = modDescNode.GetInnerTextSafe("iconFilename/de");
 			//fallbacka to fr
 			if (string.IsNullOrEmpty(path))
-				path = modDescNode.GetInnerTextSave("iconFilename/fr");
+				path = modDescNode.GetInnerTextSafe("iconFilename/fr");
 			//fallback on abscence of language tags in iconFilename
 			if (string.IsNullOrEmpty(path))
-				path = modDescNode.GetInnerTextSave("iconFilename");
+				path = modDescNode.GetInnerTextSafe("iconFilename");
 
 			if (!string.IsNullOrEmpty(path))
 				path = Path.Combine(tempDirectory, path.Replace('/', '\\'));
@@ -244,13 +244,13 @@ namespace Ls13ModCommander.Views {
 		}
 
 		private Bitmap GetStoreImage(XmlNode storeItemNode) {
-			string path = storeItemNode.GetInnerTextSave("image/@active").Replace('/', '\\');
+			string path = storeItemNode.GetInnerTextSafe("image/@active").Replace('/', '\\');
 			if (!string.IsNullOrEmpty(path))
 				path = Path.Combine(tempDirectory, path);
 			if (!File.Exists(path))
 				path = Path.ChangeExtension(path, ".dds");
 			if (!File.Exists(path)) {
-				path = storeItemNode.GetInnerTextSave("image/@brand").Replace('/', '\\');
+				path = storeItemNode.GetInnerTextSafe("image/@brand").Replace('/', '\\');
 				if (!string.IsNullOrEmpty(path))
 					path = Path.Combine(tempDirectory, path);
 				if (!File.Exists(path))
