@@ -102,7 +102,7 @@ namespace Ls13ModCommander.Language
 			System.Text.StringBuilder temp = new System.Text.StringBuilder(255);
 			// A missing section or key yields an empty string. Values longer than 254 characters
 			// are cut off, because the buffer holds 255 characters including the terminator.
-			int i = GetPrivateProfileString(Section, Key, "", temp, 255, IniPath);
+			GetPrivateProfileString(Section, Key, "", temp, 255, IniPath);
 			return temp.ToString();
 		}
 

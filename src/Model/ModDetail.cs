@@ -93,8 +93,7 @@ namespace Ls13ModCommander.Model
 			}
 			catch (Exception ex)
 			{
-				string status = LanguageHandler.GetMessage("NoWellformedXml"); 
-				throw new InvalidDataException(status.Args(ex.Message), ex);
+				throw new InvalidDataException(LanguageHandler.GetMessage("NoWellformedXml").Args(ex.Message), ex);
 			}
 			// The title in the current culture is preferred, then English. A non-empty version is
 			// appended, for example "Big Tractor (v1.2)".

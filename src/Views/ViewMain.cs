@@ -747,8 +747,7 @@ namespace Ls13ModCommander.Views
             }
             else
             {
-                string path = GetDefaultModpath();
-                LoadMods(path);
+                LoadMods(GetDefaultModpath());
             }
         }
 
