@@ -858,6 +858,14 @@ namespace Ls13ModCommander.Views
 
         private void lbModsActive_MouseDoubleClick(object sender, MouseEventArgs e)
         {
+            ShowModDetail(lbModsActive);
+        }
+
+        /// <summary>
+        /// Opens the details of the list's selected mod, browsing through the list's mods.
+        /// </summary>
+        private void ShowModDetail(ListBox list)
+        {
             // The loading flag stops a second double-click from opening another detail dialog
             // while one is being prepared.
             if (loading)
@@ -866,7 +874,7 @@ namespace Ls13ModCommander.Views
             }
 
             loading = true;
-            var item = lbModsActive.SelectedItem as ModListEntry;
+            var item = list.SelectedItem as ModListEntry;
             if (item == null)
             {
                 loading = false;
@@ -880,7 +888,7 @@ namespace Ls13ModCommander.Views
                 // The Cast to ModListEntry works here because the placeholder string is only added
                 // when the list has no entries. In that case the selected item is a string, and
                 // the null check above has already returned.
-                using (var dialog = new ViewModDetail(lbModsActive.SelectedIndex, lbModsActive.Items.Cast<ModListEntry>().ToList()))
+                using (var dialog = new ViewModDetail(list.SelectedIndex, list.Items.Cast<ModListEntry>().ToList()))
                 {
                     // The wait cursor is reset before ShowDialog, so the modal dialog is not shown
                     // with a busy cursor.
@@ -900,37 +908,7 @@ namespace Ls13ModCommander.Views
 
         private void lbModsNotActive_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            if (loading)
-            {
-                return;
-            }
-
-            loading = true;
-            var item = lbModsNotActive.SelectedItem as ModListEntry;
-            if (item == null)
-            {
-                loading = false;
-                return;
-            }
-
-            Cursor = Cursors.WaitCursor;
-
-            try
-            {
-                using (var dialog = new ViewModDetail(lbModsNotActive.SelectedIndex, lbModsNotActive.Items.Cast<ModListEntry>().ToList()))
-                {
-                    Cursor = Cursors.Default;
-                    dialog.ShowDialog();
-                }
-            }
-            catch (Exception ex)
-            {
-                Cursor = Cursors.Default;
-                log.ErrorException("Error while doubleclick on list item", ex);
-                Utillities.ShowErrorMessage(ex.Message, "Error");
-            }
-
-            loading = false;
+            ShowModDetail(lbModsNotActive);
         }
 
         private void menuAbout_Click(object sender, EventArgs e)
